@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace qrcode
+{
+	[XamlFilePath("Views/Theme/ResponsiveHelpersPage.xaml")]
+	public partial class ResponsiveHelpersPage : ContentPage
+	{
+		public ResponsiveHelpersPage()
+		{
+			// Loads the XAML layout; named elements stay null until this runs.
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace qrcode
+{
+	public partial class TabControlSamplePage : ContentPage
+	{
+		public TabControlSamplePage()
+		{
+			// Builds the UI from the XAML markup; named elements stay null until then.
+			InitializeComponent();
+		}
+	}
+}
