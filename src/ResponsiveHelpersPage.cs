@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace qrcode
 {
-	[XamlFilePath("Views/Theme/ResponsiveHelpersPage.xaml")]
 	public partial class ResponsiveHelpersPage : ContentPage
 	{
 		public ResponsiveHelpersPage()

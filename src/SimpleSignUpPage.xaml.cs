@@ -3,7 +3,6 @@
 namespace qrcode {
     
     
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views/Logins/SimpleSignUpPage.xaml")]
     public partial class SimpleSignUpPage : global::Xamarin.Forms.ContentPage {
         public SimpleSignUpPage() {
             this.InitializeComponent();

@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Forms;
 namespace qrcode
 {
-	[global::Xamarin.Forms.Xaml.XamlFilePath("Views/Theme/TabControlSamplePage.xaml")]
 	
 	public partial class TabControlSamplePage : global::Xamarin.Forms.ContentPage
 	{

@@ -5,7 +5,6 @@ using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 namespace qrcode
 {
-    [XamlFilePath("Cyrerio/showqr.xaml")]
     public partial class showqr : ContentPage
     {
         ZXing.Net.Mobile.Forms.ZXingBarcodeImageView barcode;

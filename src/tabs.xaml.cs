@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace qrcode
 {
-    [XamlFilePath("Cyrerio/tabs.xaml")]
     public partial class tabs : TabbedPage
     {
         /// <summary>
