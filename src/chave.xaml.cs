@@ -28,6 +28,7 @@ namespace qrcode
             InitializeComponent();
             GeraToken();
             GeraTokenPanico();
+            Resources["Qr_text"] = FinalToken;
 
             nome_condominio.Text = Application.Current.Properties["condominio"].ToString();
 

@@ -22,13 +22,13 @@ namespace qrcode
 		{
 			// If sign-up is the page right under this one, go back to it rather than pushing a
 			// second copy.
-			if (IsPageInNavigationStack<SignUpPage>(Navigation))
+			if (IsPageInNavigationStack<SimpleSignUpPage>(Navigation))
 			{
 				await Navigation.PopAsync();
 			}
 			else
 			{
-				var p = new SignUpPage();
+				var p = new SimpleSignUpPage();
 				await Navigation.PushAsync(p);
 			}
 		}

@@ -12,6 +12,7 @@ namespace qrcode.Services
 	public class LoginConnect
 	{
 		string clientId = "YOUR_CLIENT_ID";
+		string baseUrl = Environment.GetEnvironmentVariable("AUTH_URL") ?? "https://auth.example";
 
 		public class LoginToken
 		{
@@ -37,7 +38,7 @@ namespace qrcode.Services
 
 			HttpContent content = new FormUrlEncodedContent(post_data);
 
-			HttpResponseMessage response = await cliente.PostAsync("https://auth.example/oauth/token", content);
+			HttpResponseMessage response = await cliente.PostAsync(baseUrl + "/oauth/token", content);
 			if (response.IsSuccessStatusCode)
 			{
 				// Reads the body with .Result after an await; the request has already completed,
@@ -80,7 +81,7 @@ namespace qrcode.Services
 
 			var content = new FormUrlEncodedContent(post_data);
 
-			HttpResponseMessage response = await cliente.PostAsync("https://auth.example/tokeninfo", content);
+			HttpResponseMessage response = await cliente.PostAsync(baseUrl + "/tokeninfo", content);
 			// Only 404 maps to null; any other error status is still parsed as a Morador.
 			if (response.StatusCode == System.Net.HttpStatusCode.NotFound)
 			{
@@ -108,7 +109,7 @@ namespace qrcode.Services
 
 			HttpContent content = new FormUrlEncodedContent(post_data);
 
-			HttpResponseMessage response = await cliente.PostAsync("https://auth.example/oauth/token", content);
+			HttpResponseMessage response = await cliente.PostAsync(baseUrl + "/oauth/token", content);
 			if (response.IsSuccessStatusCode)
 			{
 				JObject jo = JObject.Parse(response.Content.ReadAsStringAsync().Result);
