@@ -8,6 +8,9 @@ namespace qrcode
 		{
 			// Builds the UI from the XAML markup; named elements stay null until then.
 			InitializeComponent();
+			defaultTabs.TabItemTemplate = new DataTemplate(LoadDataTemplate);
+			grialTabs.TabItemTemplate = CreateTabItemTemplate();
+			iosTabs.TabItemTemplate = new DataTemplate(LoadTabItemTemplate);
 		}
 	}
 }

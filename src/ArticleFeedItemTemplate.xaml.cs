@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace qrcode
+{
+	public partial class ArticleFeedItemTemplate : ContentView
+	{
+		public ArticleFeedItemTemplate()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace qrcode
+{
+	public partial class ArticleViewPage : ContentPage
+	{
+		public ArticleViewPage(ArticleViewModel viewModel)
+		{
+			InitializeComponent();
+			BindingContext = viewModel;
+		}
+	}
+}

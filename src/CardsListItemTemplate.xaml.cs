@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace qrcode
+{
+	public partial class CardsListItemTemplate : ContentView
+	{
+		public CardsListItemTemplate()
+		{
+			InitializeComponent();
+		}
+	}
+}
