@@ -48,8 +48,7 @@ namespace UXDivers.Artina.Shared
 			grid.Children.Clear();
 			grid.RowDefinitions.Clear();
 			grid.ColumnDefinitions.Clear();
-			var columns = grid.ColumnCount < 1 ? 1 : grid.ColumnCount;
-			for (var c = 0; c < columns; c++)
+			for (var c = 0; c < grid.ColumnCount; c++)
 				grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
 			for (var r = 0; r < grid.RowCount; r++)
 				grid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
@@ -58,10 +57,9 @@ namespace UXDivers.Artina.Shared
 			var index = 0;
 			foreach (var item in grid.ItemsSource)
 			{
-				var template = grid.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, grid) : grid.ItemTemplate;
-				var view = (View)template.CreateContent();
+				var view = (View)grid.ItemTemplate.CreateContent();
 				view.BindingContext = item;
-				grid.Children.Add(view, index % columns, index / columns);
+				grid.Children.Add(view, index % grid.ColumnCount, index / grid.ColumnCount);
 				index++;
 			}
 		}

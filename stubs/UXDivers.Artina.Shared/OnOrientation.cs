@@ -19,7 +19,7 @@ namespace UXDivers.Artina.Shared
 
 		public T ProvideValue(IServiceProvider serviceProvider)
 		{
-			var landscape = Device.Info != null && Device.Info.CurrentOrientation.IsLandscape();
+			var landscape = Device.Info.CurrentOrientation.IsLandscape();
 			var tablet = Device.Idiom == TargetIdiom.Tablet || Device.Idiom == TargetIdiom.Desktop;
 			bool set;
 			T value;
@@ -33,7 +33,7 @@ namespace UXDivers.Artina.Shared
 				set = landscape ? landscapePhoneSet : portraitPhoneSet;
 				value = landscape ? landscapePhone : portraitPhone;
 			}
-			var property = (serviceProvider?.GetService(typeof(IProvideValueTarget)) as IProvideValueTarget)?.TargetProperty as BindableProperty;
+			var property = (serviceProvider.GetService(typeof(IProvideValueTarget)) as IProvideValueTarget)?.TargetProperty as BindableProperty;
 			if (!set)
 				return property != null ? Convert(property.DefaultValue, property.ReturnType) : default(T);
 			return property != null ? Convert(value, property.ReturnType) : value;

@@ -153,19 +153,19 @@ namespace qrcode.Tests
 		}
 
 		[Fact]
-		public void TokensAreRefreshedAndLookedUpAsACallerWould()
+		public async Task TokensAreRefreshedAndLookedUpAsACallerWould()
 		{
 			Phone.LogIn();
 			var login = new LoginConnect();
 			var refresh = (string)Phone.Property("refresh_token");
 			var id = (string)Phone.Property("id_token");
 
-			Assert.False(Phone.Invoke(() => login.RefrehToken("unknown")).Result);
-			Assert.Null(Phone.Invoke(() => login.GetUserInfo("unknown")).Result);
-			Assert.True(Phone.Invoke(() => login.RefrehToken(refresh)).Result);
+			Assert.False(await Phone.Invoke(() => login.RefrehToken("unknown")));
+			Assert.Null(await Phone.Invoke(() => login.GetUserInfo("unknown")));
+			Assert.True(await Phone.Invoke(() => login.RefrehToken(refresh)));
 			Assert.NotEqual(id, Phone.Property("id_token"));
 			Assert.Equal(refresh, Phone.Property("refresh_token"));
-			Assert.Equal("ana@example.com", Phone.Invoke(() => login.GetUserInfo((string)Phone.Property("id_token"))).Result.email);
+			Assert.Equal("ana@example.com", (await Phone.Invoke(() => login.GetUserInfo((string)Phone.Property("id_token")))).email);
 		}
 	}
 }

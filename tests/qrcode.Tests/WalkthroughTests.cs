@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Threading.Tasks;
 using TextPlatform;
 using Xamarin.Forms;
 using Xunit;
@@ -36,7 +38,7 @@ namespace qrcode.Tests
 		}
 
 		[Fact]
-		public void AnimateInBringsTheStepIn()
+		public async Task AnimateInBringsTheStepIn()
 		{
 			Phone.Start();
 			Phone.Run("open WalkthroughPage");
@@ -46,7 +48,7 @@ namespace qrcode.Tests
 			var animation = Phone.Invoke(() => step.AnimateIn());
 			Assert.Equal(0, Phone.Invoke(() => body.Opacity));
 
-			Assert.True(animation.Wait(5000));
+			await animation.WaitAsync(TimeSpan.FromSeconds(5));
 			Assert.Equal(1, Phone.Invoke(() => body.Opacity));
 			Assert.Equal(0, Phone.Invoke(() => body.TranslationY));
 		}
