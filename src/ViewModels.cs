@@ -25,11 +25,11 @@ namespace qrcode
 
 	public class SamplesViewModel
 	{
-		readonly INavigation navigation;
-
+		/// <summary>
+		/// The pages hand in their navigation; the lists push through their own tap handlers, so it is not kept.
+		/// </summary>
 		public SamplesViewModel(INavigation navigation)
 		{
-			this.navigation = navigation;
 		}
 
 		public List<SampleCategory> SamplesCategories => SampleData.Categories;
