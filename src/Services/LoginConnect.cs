@@ -54,8 +54,10 @@ namespace qrcode.Services
                 // Runs only after the tokens are stored, because the user info lookup is keyed by
                 // the id token just obtained.
                 Morador objeto = await this.GetUserInfo(Application.Current.Properties["id_token"].ToString());
-                // GetUserInfo returns null on 404, and user_metadata may be absent, so either case
-                // throws here.
+                // GetUserInfo returns null on an error status, and user_metadata may be absent; either
+                // case fails the login.
+                if (objeto?.user_metadata == null)
+                    return false;
                 Application.Current.Properties["token"]  = objeto.user_metadata.Qr;
                 Application.Current.Properties["token1"] = objeto.user_metadata.QrPanic;
                 Application.Current.Properties["token2"] = objeto.user_metadata.QrExtra;
@@ -82,8 +84,8 @@ namespace qrcode.Services
 			var content = new FormUrlEncodedContent(post_data);
 
 			HttpResponseMessage response = await cliente.PostAsync(baseUrl + "/tokeninfo", content);
-			// Only 404 maps to null; any other error status is still parsed as a Morador.
-			if (response.StatusCode == System.Net.HttpStatusCode.NotFound)
+			// Any error status maps to null; only a success is parsed as a Morador.
+			if (!response.IsSuccessStatusCode)
 			{
 				return null;
 			}
