@@ -72,6 +72,9 @@ namespace qrcode
         {
             if (Application.Current.Properties["token1"].ToString().Equals("0"))
             {
+                var cor = qr_draw.BackgroundColor;
+                GeraToken();
+                qr_draw.BackgroundColor = cor;
                 tokenPanic = FinalToken;
                 return;
             }
