@@ -22,12 +22,12 @@ namespace qrcode
 		}
 
 		// Cria o convite com base nas informaçoes
-		void CriaConvite(object sender, EventArgs e)
+		async void CriaConvite(object sender, EventArgs e)
 		{
 			criarConvite.IsVisible = false;
 			corrigir.IsVisible = false;
-			Task.Delay(1);
-			scrollReview.ScrollToAsync(gridReview, ScrollToPosition.End, false);
+			await Task.Delay(1);
+			await scrollReview.ScrollToAsync(gridReview, ScrollToPosition.End, false);
 			var erro = DependencyService.Get<Services.IQrCodeService>().SaveQrCode();
 
 			// SaveQrCode reports failure only as 1; any other value is treated as success.
