@@ -21,12 +21,18 @@ namespace qrcode.Tests
 
 		static Phone()
 		{
+			var url = FreeUrl();
+			new AuthServer.Server(url + "/", Path.Combine(AppContext.BaseDirectory, "users.json")).Start();
+			Environment.SetEnvironmentVariable("AUTH_URL", url);
+		}
+
+		public static string FreeUrl()
+		{
 			var probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
 			var url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
-			new AuthServer.Server(url + "/", Path.Combine(AppContext.BaseDirectory, "users.json")).Start();
-			Environment.SetEnvironmentVariable("AUTH_URL", url);
+			return url;
 		}
 
 		public static string Start()

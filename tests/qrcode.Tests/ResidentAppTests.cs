@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Threading.Tasks;
 using qrcode.Services;
 using TextPlatform;
@@ -44,6 +46,36 @@ namespace qrcode.Tests
 			Assert.Contains("== Login (login)", screen);
 		}
 
+		[Theory]
+		[InlineData(404, "{\"error\":\"not_found\"}")]
+		[InlineData(200, "{\"email\":\"ana@example.com\"}")]
+		public void ALoginWithoutTheResidentsDataIsRefused(int status, string userInfo)
+		{
+			var url = Phone.FreeUrl();
+			var real = Environment.GetEnvironmentVariable("AUTH_URL");
+			using var server = new HttpListener();
+			server.Prefixes.Add(url + "/");
+			server.Start();
+			_ = Task.Run(async () =>
+			{
+				while (server.IsListening)
+				{
+					var context = await server.GetContextAsync();
+					var token = context.Request.Url.AbsolutePath == "/oauth/token";
+					var body = Encoding.UTF8.GetBytes(token ? "{\"id_token\":\"i\",\"access_token\":\"a\",\"refresh_token\":\"r\"}" : userInfo);
+					context.Response.StatusCode = token ? 200 : status;
+					context.Response.OutputStream.Write(body, 0, body.Length);
+					context.Response.Close();
+				}
+			});
+			Environment.SetEnvironmentVariable("AUTH_URL", url);
+			string screen;
+			try { screen = Phone.LogIn(); }
+			finally { Environment.SetEnvironmentVariable("AUTH_URL", real); }
+
+			Assert.Contains("alert: Erro | Usuário ou senha inválidos! | Ok", screen);
+		}
+
 		[Fact]
 		public void TheKeyShowsTheResidentsCodeFirstAndRenewsItEverySevenSeconds()
 		{
@@ -81,6 +113,9 @@ namespace qrcode.Tests
 
 			Assert.Contains(" on Yellow", panic);
 			Assert.StartsWith("45:45906-45:45906?", Phone.Qr(panic));
+			var renewed = Phone.Run("wait 8");
+			Assert.Contains(" on Yellow", renewed);
+			Assert.NotEqual(Phone.Qr(panic), Phone.Qr(renewed));
 		}
 
 		[Fact]
