@@ -1,14 +1,8 @@
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace qrcode
 {
-    public partial class TabControlSamplePage : ContentPage
-    {
-    }
-
-
-	public partial class TabControlSamplePage : global::Xamarin.Forms.ContentPage
+	public partial class TabControlSamplePage : ContentPage
 	{
 		/// <summary>
 		/// Looks up the page's own resources first, then the application's, so a page key overrides
@@ -20,9 +14,9 @@ namespace qrcode
 			object value;
 			if (Resources != null && Resources.TryGetValue (key, out value))
 				return value;
-			if (global::Xamarin.Forms.Application.Current != null
-				&& global::Xamarin.Forms.Application.Current.Resources != null
-				&& global::Xamarin.Forms.Application.Current.Resources.TryGetValue (key, out value))
+			if (Application.Current != null
+				&& Application.Current.Resources != null
+				&& Application.Current.Resources.TryGetValue (key, out value))
 				return value;
 			return null;
 		}
@@ -31,87 +25,82 @@ namespace qrcode
 		/// Builds a new tree on every call, so each tab item gets its own views bound to its own
 		/// BindingContext.
 		/// </summary>
-		object LoadDataTemplate ()
+		object LoadDefaultTabItemTemplate ()
 		{
-			var _td_rootTemplate_1 = new global::Xamarin.Forms.Grid ();
-			_td_rootTemplate_1.Padding = (global::Xamarin.Forms.Thickness)new global::Xamarin.Forms.ThicknessTypeConverter().ConvertFromInvariantString("0");
-			global::Xamarin.Forms.Grid.SetRow (_td_rootTemplate_1, 0);
-			global::Xamarin.Forms.Grid.SetColumn (_td_rootTemplate_1, 0);
-			_td_rootTemplate_1.ColumnSpacing = 0;
-			_td_rootTemplate_1.RowSpacing = 0;
-			_td_rootTemplate_1.Style = (global::Xamarin.Forms.Style)FindTemplateResource ("TabItemStyle");
+			var root = new Grid ();
+			root.Padding = new Thickness (0);
+			Grid.SetRow (root, 0);
+			Grid.SetColumn (root, 0);
+			root.ColumnSpacing = 0;
+			root.RowSpacing = 0;
+			root.Style = (Style)FindTemplateResource ("TabItemStyle");
 			// The star row fills whatever height is left above the auto row, which takes only the
 			// indicator's own height.
-			_td_rootTemplate_1.RowDefinitions.Add (new RowDefinition { Height = new GridLength (1, GridUnitType.Star) });
-			_td_rootTemplate_1.RowDefinitions.Add (new RowDefinition { Height = new GridLength (1, GridUnitType.Auto) });
+			root.RowDefinitions.Add (new RowDefinition { Height = new GridLength (1, GridUnitType.Star) });
+			root.RowDefinitions.Add (new RowDefinition { Height = new GridLength (1, GridUnitType.Auto) });
 			
 			// Layout design for icons and text
-			var _td_Grid_1 = new global::Xamarin.Forms.Grid()
+			var content = new Grid()
 			{
 				RowDefinitions =
 					{
-						new global::Xamarin.Forms.RowDefinition () { Height = new global::Xamarin.Forms.GridLength (1, global::Xamarin.Forms.GridUnitType.Auto) },
-						new global::Xamarin.Forms.RowDefinition () { Height = new global::Xamarin.Forms.GridLength (1, global::Xamarin.Forms.GridUnitType.Auto) }
+						new RowDefinition () { Height = new GridLength (1, GridUnitType.Auto) },
+						new RowDefinition () { Height = new GridLength (1, GridUnitType.Auto) }
 					},
 						RowSpacing = 0,
-				VerticalOptions = global::Xamarin.Forms.LayoutOptions.Center
+				VerticalOptions = LayoutOptions.Center
 			};
-			global::Xamarin.Forms.Grid.SetRow (_td_Grid_1, 0);
+			Grid.SetRow (content, 0);
 			
-			var _td_Grid_2 = new global::Xamarin.Forms.Grid ();
+			var iconGrid = new Grid ();
 			// Hiding the icon grid when HasIcon is false lets its auto row shrink, so a text-only
 			// item has no gap.
-			_td_Grid_2.SetBinding (global::Xamarin.Forms.VisualElement.IsVisibleProperty, new global::Xamarin.Forms.Binding ("HasIcon"));
+			iconGrid.SetBinding (VisualElement.IsVisibleProperty, new Binding ("HasIcon"));
 			
-			var _td_Image_3 = new global::Xamarin.Forms.Image ();
-			global::Xamarin.Forms.Grid.SetRow (_td_Image_3, 0);
-			global::Xamarin.Forms.Grid.SetColumn (_td_Image_3, 0);
+			var defaultIcon = new Image ();
+			Grid.SetRow (defaultIcon, 0);
+			Grid.SetColumn (defaultIcon, 0);
 			// Both images share cell (0,0) and bind visibility to IsSelected, this one through
 			// InvertBoolConverter, so exactly one icon shows at a time and selection swaps Icon
 			// for IconSelected.
-			_td_Image_3.SetBinding (global::Xamarin.Forms.VisualElement.IsVisibleProperty, new global::Xamarin.Forms.Binding ("IsSelected", global::Xamarin.Forms.BindingMode.Default, (global::Xamarin.Forms.IValueConverter)FindTemplateResource ("InvertBoolConverter")));
-			_td_Image_3.Style = (global::Xamarin.Forms.Style)FindTemplateResource ("TabItemIconImageDefaultStateStyle");
-			_td_Image_3.SetBinding (global::Xamarin.Forms.Image.SourceProperty, new global::Xamarin.Forms.Binding ("Icon"));
-			_td_Grid_2.Children.Add (_td_Image_3);
+			defaultIcon.SetBinding (VisualElement.IsVisibleProperty, new Binding ("IsSelected", BindingMode.Default, (IValueConverter)FindTemplateResource ("InvertBoolConverter")));
+			defaultIcon.Style = (Style)FindTemplateResource ("TabItemIconImageDefaultStateStyle");
+			defaultIcon.SetBinding (Image.SourceProperty, new Binding ("Icon"));
+			iconGrid.Children.Add (defaultIcon);
 
-			var _td_Image_4 = new global::Xamarin.Forms.Image ();
-			global::Xamarin.Forms.Grid.SetRow (_td_Image_4, 0);
-			global::Xamarin.Forms.Grid.SetColumn (_td_Image_4, 0);
-			_td_Image_4.SetBinding (global::Xamarin.Forms.VisualElement.IsVisibleProperty, new global::Xamarin.Forms.Binding ("IsSelected"));
-			_td_Image_4.Style = (global::Xamarin.Forms.Style)FindTemplateResource ("TabItemIconImageActiveStateStyle");
-			_td_Image_4.SetBinding (global::Xamarin.Forms.Image.SourceProperty, new global::Xamarin.Forms.Binding ("IconSelected"));
-			_td_Grid_2.Children.Add (_td_Image_4);
+			var selectedIcon = new Image ();
+			Grid.SetRow (selectedIcon, 0);
+			Grid.SetColumn (selectedIcon, 0);
+			selectedIcon.SetBinding (VisualElement.IsVisibleProperty, new Binding ("IsSelected"));
+			selectedIcon.Style = (Style)FindTemplateResource ("TabItemIconImageActiveStateStyle");
+			selectedIcon.SetBinding (Image.SourceProperty, new Binding ("IconSelected"));
+			iconGrid.Children.Add (selectedIcon);
 
-			_td_Grid_1.Children.Add (_td_Grid_2);
+			content.Children.Add (iconGrid);
 			
 			// Label
-			var _td_Label_7 = new global::Xamarin.Forms.Label ();
-			global::Xamarin.Forms.Grid.SetRow (_td_Label_7, 1);
-			global::Xamarin.Forms.Grid.SetColumn (_td_Label_7, 0);
-			_td_Label_7.SetBinding(global::Xamarin.Forms.VisualElement.IsVisibleProperty, new global::Xamarin.Forms.Binding ("HasText"));
+			var label = new Label ();
+			Grid.SetRow (label, 1);
+			Grid.SetColumn (label, 0);
+			label.SetBinding(VisualElement.IsVisibleProperty, new Binding ("HasText"));
 			// The whole Style is swapped by the converter when IsSelected changes. OneWay because
 			// the view never writes back.
-			_td_Label_7.SetBinding(global::Xamarin.Forms.VisualElement.StyleProperty, new global::Xamarin.Forms.Binding ("IsSelected", global::Xamarin.Forms.BindingMode.OneWay, (global::Xamarin.Forms.IValueConverter)FindTemplateResource ("TabItemTextStateStyleConverter")));
-			_td_Label_7.SetBinding(global::Xamarin.Forms.Label.TextProperty, new global::Xamarin.Forms.Binding ("Text"));
-			_td_Grid_1.Children.Add (_td_Label_7);
+			label.SetBinding(VisualElement.StyleProperty, new Binding ("IsSelected", BindingMode.OneWay, (IValueConverter)FindTemplateResource ("TabItemTextStateStyleConverter")));
+			label.SetBinding(Label.TextProperty, new Binding ("Text"));
+			content.Children.Add (label);
 			
-			_td_rootTemplate_1.Children.Add (_td_Grid_1);
-			var _td_BoxView_8 = new global::Xamarin.Forms.BoxView () { 
-				VerticalOptions = global::Xamarin.Forms.LayoutOptions.End,
+			root.Children.Add (content);
+			var indicator = new BoxView () { 
+				VerticalOptions = LayoutOptions.End,
 			};
-			global::Xamarin.Forms.Grid.SetRow (_td_BoxView_8, 1);
+			Grid.SetRow (indicator, 1);
 			// The indicator's look comes only from this converter, so a null converter leaves the
 			// bar with no style for its state.
-			_td_BoxView_8.SetBinding(global::Xamarin.Forms.VisualElement.StyleProperty, new global::Xamarin.Forms.Binding ("IsSelected", global::Xamarin.Forms.BindingMode.OneWay, (global::Xamarin.Forms.IValueConverter)FindTemplateResource ("TabItemIndicatorStateStyleConverter")));
-			_td_BoxView_8.Margin = (global::Xamarin.Forms.Thickness)new global::Xamarin.Forms.ThicknessTypeConverter().ConvertFromInvariantString("0");
-			_td_rootTemplate_1.Children.Add (_td_BoxView_8);
+			indicator.SetBinding(VisualElement.StyleProperty, new Binding ("IsSelected", BindingMode.OneWay, (IValueConverter)FindTemplateResource ("TabItemIndicatorStateStyleConverter")));
+			indicator.Margin = new Thickness (0);
+			root.Children.Add (indicator);
 
-			return _td_rootTemplate_1;
+			return root;
 		}
-	}
-
-
-	public partial class TabControlSamplePage : global::Xamarin.Forms.ContentPage
-	{
 	}
 }

@@ -10,7 +10,7 @@ namespace qrcode
 		/// IconSelected, HasText and Text. Every style and converter lookup throws if its key is
 		/// missing from page or application resources.
 		/// </summary>
-		internal object LoadTabItemTemplate()
+		internal object LoadIosTabItemTemplate()
 		{
 			var grid = new Grid
 			{

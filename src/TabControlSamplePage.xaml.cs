@@ -8,9 +8,9 @@ namespace qrcode
 		{
 			// Builds the UI from the XAML markup; named elements stay null until then.
 			InitializeComponent();
-			defaultTabs.TabItemTemplate = new DataTemplate(LoadDataTemplate);
+			defaultTabs.TabItemTemplate = new DataTemplate(LoadDefaultTabItemTemplate);
 			grialTabs.TabItemTemplate = CreateTabItemTemplate();
-			iosTabs.TabItemTemplate = new DataTemplate(LoadTabItemTemplate);
+			iosTabs.TabItemTemplate = new DataTemplate(LoadIosTabItemTemplate);
 		}
 	}
 }
