@@ -17,9 +17,9 @@ namespace qrcode
 		async void OnItemTapped(object sender, EventArgs e)
 		{
 			// Sender is the XAML ListView, whose PostsList items are Posts.
-			Post SelecteditemList = (Post)((ListView)sender).SelectedItem;
+			Post selectedPost = (Post)((ListView)sender).SelectedItem;
 
-			var page = new ArticleViewPage(new ArticleViewModel(SelecteditemList));
+			var page = new ArticleViewPage(new ArticleViewModel(selectedPost));
 			await Navigation.PushAsync(page);
 		}
 	}

@@ -17,13 +17,10 @@ namespace qrcode
 		async Task GoToStep()
 		{
 			var idx = Children.IndexOf(CurrentPage);
-			var next = 0;
 			// On the last step this closes the modal walkthrough instead of advancing.
 			if (idx < Children.Count - 1)
 			{
-				next = idx + 1;
-
-				SelectedItem = this.Children [next];
+				SelectedItem = this.Children [idx + 1];
 			}
 			else
 			{

@@ -22,13 +22,11 @@ namespace qrcode
 		async Task GoToStep()
 		{
 			var currentPageNumber = Children.IndexOf(CurrentPage);
-			var selectedPageNumber = 0;
 			// The last page (index 2 of 3) closes the walkthrough; earlier pages advance one.
 			if (currentPageNumber < Children.Count - 1)
 			{
-				selectedPageNumber = currentPageNumber + 1;
 				// This raises OnCurrentPageChanged, which plays the entrance animation.
-				SelectedItem = Children[selectedPageNumber];
+				SelectedItem = Children[currentPageNumber + 1];
 			}
 			else
 			{

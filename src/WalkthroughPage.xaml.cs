@@ -15,12 +15,10 @@ namespace qrcode
 		async Task GoToStep()
 		{
 			var index = Children.IndexOf(CurrentPage);
-			var newIndex = 0;
 			// On the last step, the button closes the modal instead of advancing.
 			if (index < Children.Count - 1)
 			{
-				newIndex = index + 1;
-				SelectedItem = Children[newIndex];
+				SelectedItem = Children[index + 1];
 			}
 			else
 			{

@@ -15,7 +15,7 @@ namespace qrcode
 
         public const int ExpirationTime = 7;
         string binary;
-        string binary1;
+        string highBits;
         string token;
         string FinalToken;
         string tokenPanic;
@@ -36,8 +36,8 @@ namespace qrcode
             {
                 Command = new Command(() =>
                 {
-                    Resources["Qr_text"] = Resources["Qr_text"].Equals(tokenPanic) ? (Resources["Qr_text"] = FinalToken) : (Resources["Qr_text"] = FinalTokenPanic);
-                    qr_draw.BackgroundColor = qr_draw.BackgroundColor == Color.Transparent ? qr_draw.BackgroundColor = Color.Yellow : qr_draw.BackgroundColor = Color.Transparent;
+                    Resources["Qr_text"] = Resources["Qr_text"].Equals(tokenPanic) ? FinalToken : FinalTokenPanic;
+                    qr_draw.BackgroundColor = qr_draw.BackgroundColor == Color.Transparent ? Color.Yellow : Color.Transparent;
                     if (qr_draw.BackgroundColor == Color.Yellow)
                         GeraTokenPanico();
                     else
@@ -87,17 +87,17 @@ namespace qrcode
 
         public string ConvertToken(string convert)
         {
-            int token = 0;
+            int number = 0;
 
-            if (int.TryParse(convert, out token))
+            if (int.TryParse(convert, out number))
             {
-                binary = Convert.ToString(token, 2);
+                binary = Convert.ToString(number, 2);
                 binary = binary.PadLeft(24, '0');
-                binary1 = binary.Substring(0, 8);
+                highBits = binary.Substring(0, 8);
                 binary = binary.Substring(8);
-                string a = Convert.ToInt32(binary1, 2).ToString("X");
-                string b = Convert.ToInt32(binary, 2).ToString("D5");
-                convert = a + ":" + b;
+                string high = Convert.ToInt32(highBits, 2).ToString("X");
+                string low = Convert.ToInt32(binary, 2).ToString("D5");
+                convert = high + ":" + low;
                 convert = convert + "-" + convert;
                 return convert;
             }
@@ -119,15 +119,15 @@ namespace qrcode
                 exp = exp.Split('?')[0];
             }
             var dateTimeNow = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
-            var expirationDateTime = DateTime.Now.AddMilliseconds(ExpirationTime * 1000).ToString("dd/MM/yyyy HH:mm:ss");
+            var expirationDateTime = DateTime.Now.AddSeconds(ExpirationTime).ToString("dd/MM/yyyy HH:mm:ss");
             
-            return exp += "?" + dateTimeNow + "?" + expirationDateTime;
+            return exp + "?" + dateTimeNow + "?" + expirationDateTime;
         }
 
 
         public static string Base64Encode(string plainText)
         {
-            return Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(plainText));
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(plainText));
         }
 
 

@@ -28,8 +28,7 @@ namespace qrcode
 			}
 			else
 			{
-				var p = new SimpleSignUpPage();
-				await Navigation.PushAsync(p);
+				await Navigation.PushAsync(new SimpleSignUpPage());
 			}
 		}
 
@@ -55,11 +54,10 @@ namespace qrcode
 			// When offline, the login service is never called.
 			if (CrossConnectivity.Current.IsConnected)
 			{
-				var success = true;
 				var result = await _login.Log_in(Email.Text, password.Text);
 				
-				if (Equals(success, result))
-					await Navigation.PushAsync(new tabs() { });
+				if (result)
+					await Navigation.PushAsync(new tabs());
 				else
 					await DisplayAlert("Erro", "Usuário ou senha inválidos!", "Ok");
 			}

@@ -43,25 +43,25 @@ namespace qrcode.Services
 			{
 				// Reads the body with .Result after an await; the request has already completed,
 				// so this only waits for the body stream.
-				JObject jo = JObject.Parse(response.Content.ReadAsStringAsync().Result);
+				JObject tokens = JObject.Parse(response.Content.ReadAsStringAsync().Result);
 
 				// These index lookups assume the token response carries all three fields; a
 				// missing one throws before anything is saved.
-				Application.Current.Properties["id_token"] = jo["id_token"].Value<string>();
-				Application.Current.Properties["access_token"] = jo["access_token"].Value<string>();
-				Application.Current.Properties["refresh_token"] = jo["refresh_token"].Value<string>();
+				Application.Current.Properties["id_token"] = tokens["id_token"].Value<string>();
+				Application.Current.Properties["access_token"] = tokens["access_token"].Value<string>();
+				Application.Current.Properties["refresh_token"] = tokens["refresh_token"].Value<string>();
 
                 // Runs only after the tokens are stored, because the user info lookup is keyed by
                 // the id token just obtained.
-                Morador objeto = await this.GetUserInfo(Application.Current.Properties["id_token"].ToString());
+                Morador morador = await this.GetUserInfo(Application.Current.Properties["id_token"].ToString());
                 // GetUserInfo returns null on an error status, and user_metadata may be absent; either
                 // case fails the login.
-                if (objeto?.user_metadata == null)
+                if (morador?.user_metadata == null)
                     return false;
-                Application.Current.Properties["token"]  = objeto.user_metadata.Qr;
-                Application.Current.Properties["token1"] = objeto.user_metadata.QrPanic;
-                Application.Current.Properties["token2"] = objeto.user_metadata.QrExtra;
-                Application.Current.Properties["condominio"] = objeto.user_metadata.Condominio;
+                Application.Current.Properties["token"]  = morador.user_metadata.Qr;
+                Application.Current.Properties["token1"] = morador.user_metadata.QrPanic;
+                Application.Current.Properties["token2"] = morador.user_metadata.QrExtra;
+                Application.Current.Properties["condominio"] = morador.user_metadata.Condominio;
                 
 				// Properties are held in memory until this call, so tokens and codes survive a
 				// restart only once it completes.
@@ -90,9 +90,7 @@ namespace qrcode.Services
 				return null;
 			}
 
-			Morador objeto = JsonConvert.DeserializeObject<Morador>(response.Content.ReadAsStringAsync().Result);
-
-			return objeto;
+			return JsonConvert.DeserializeObject<Morador>(response.Content.ReadAsStringAsync().Result);
 		}
 
 		/// <summary>
@@ -114,10 +112,10 @@ namespace qrcode.Services
 			HttpResponseMessage response = await cliente.PostAsync(baseUrl + "/oauth/token", content);
 			if (response.IsSuccessStatusCode)
 			{
-				JObject jo = JObject.Parse(response.Content.ReadAsStringAsync().Result);
+				JObject tokens = JObject.Parse(response.Content.ReadAsStringAsync().Result);
 
-				Application.Current.Properties["id_token"] = jo["id_token"].Value<string>();
-				Application.Current.Properties["access_token"] = jo["access_token"].Value<string>();
+				Application.Current.Properties["id_token"] = tokens["id_token"].Value<string>();
+				Application.Current.Properties["access_token"] = tokens["access_token"].Value<string>();
 
 				await Application.Current.SavePropertiesAsync();
 
