@@ -6,13 +6,13 @@ namespace qrcode
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class TabControlSamplePage : ContentPage
 	{
-		private DataTemplate CreateTabItemTemplate()
+		private DataTemplate CreateGrialTabItemTemplate()
 		{
 			// The factory runs once per tab item, so each header gets its own view tree.
-			return new DataTemplate(CreateTabItemView);
+			return new DataTemplate(CreateGrialTabItemView);
 		}
 
-		private object CreateTabItemView()
+		private object CreateGrialTabItemView()
 		{
 			var indicator = new AbsoluteLayout();
 			var content = new StackLayout();

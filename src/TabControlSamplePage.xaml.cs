@@ -9,7 +9,7 @@ namespace qrcode
 			// Builds the UI from the XAML markup; named elements stay null until then.
 			InitializeComponent();
 			defaultTabs.TabItemTemplate = new DataTemplate(LoadDefaultTabItemTemplate);
-			grialTabs.TabItemTemplate = CreateTabItemTemplate();
+			grialTabs.TabItemTemplate = CreateGrialTabItemTemplate();
 			iosTabs.TabItemTemplate = new DataTemplate(LoadIosTabItemTemplate);
 		}
 	}
