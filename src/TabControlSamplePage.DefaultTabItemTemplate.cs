@@ -5,23 +5,6 @@ namespace qrcode
 	public partial class TabControlSamplePage : ContentPage
 	{
 		/// <summary>
-		/// Looks up the page's own resources first, then the application's, so a page key overrides
-		/// an app key of the same name. Returns null when neither has the key, and the casts at the
-		/// call sites then pass that null on.
-		/// </summary>
-		object FindTemplateResource (string key)
-		{
-			object value;
-			if (Resources != null && Resources.TryGetValue (key, out value))
-				return value;
-			if (Application.Current != null
-				&& Application.Current.Resources != null
-				&& Application.Current.Resources.TryGetValue (key, out value))
-				return value;
-			return null;
-		}
-
-		/// <summary>
 		/// Builds a new tree on every call, so each tab item gets its own views bound to its own
 		/// BindingContext.
 		/// </summary>
@@ -33,7 +16,7 @@ namespace qrcode
 			Grid.SetColumn (root, 0);
 			root.ColumnSpacing = 0;
 			root.RowSpacing = 0;
-			root.Style = (Style)FindTemplateResource ("TabItemStyle");
+			root.Style = (Style)FindResource ("TabItemStyle");
 			// The star row fills whatever height is left above the auto row, which takes only the
 			// indicator's own height.
 			root.RowDefinitions.Add (new RowDefinition { Height = new GridLength (1, GridUnitType.Star) });
@@ -63,8 +46,8 @@ namespace qrcode
 			// Both images share cell (0,0) and bind visibility to IsSelected, this one through
 			// InvertBoolConverter, so exactly one icon shows at a time and selection swaps Icon
 			// for IconSelected.
-			defaultIcon.SetBinding (VisualElement.IsVisibleProperty, new Binding ("IsSelected", BindingMode.Default, (IValueConverter)FindTemplateResource ("InvertBoolConverter")));
-			defaultIcon.Style = (Style)FindTemplateResource ("TabItemIconImageDefaultStateStyle");
+			defaultIcon.SetBinding (VisualElement.IsVisibleProperty, new Binding ("IsSelected", BindingMode.Default, (IValueConverter)FindResource ("InvertBoolConverter")));
+			defaultIcon.Style = (Style)FindResource ("TabItemIconImageDefaultStateStyle");
 			defaultIcon.SetBinding (Image.SourceProperty, new Binding ("Icon"));
 			iconGrid.Children.Add (defaultIcon);
 
@@ -72,7 +55,7 @@ namespace qrcode
 			Grid.SetRow (selectedIcon, 0);
 			Grid.SetColumn (selectedIcon, 0);
 			selectedIcon.SetBinding (VisualElement.IsVisibleProperty, new Binding ("IsSelected"));
-			selectedIcon.Style = (Style)FindTemplateResource ("TabItemIconImageActiveStateStyle");
+			selectedIcon.Style = (Style)FindResource ("TabItemIconImageActiveStateStyle");
 			selectedIcon.SetBinding (Image.SourceProperty, new Binding ("IconSelected"));
 			iconGrid.Children.Add (selectedIcon);
 
@@ -85,7 +68,7 @@ namespace qrcode
 			label.SetBinding(VisualElement.IsVisibleProperty, new Binding ("HasText"));
 			// The whole Style is swapped by the converter when IsSelected changes. OneWay because
 			// the view never writes back.
-			label.SetBinding(VisualElement.StyleProperty, new Binding ("IsSelected", BindingMode.OneWay, (IValueConverter)FindTemplateResource ("TabItemTextStateStyleConverter")));
+			label.SetBinding(VisualElement.StyleProperty, new Binding ("IsSelected", BindingMode.OneWay, (IValueConverter)FindResource ("TabItemTextStateStyleConverter")));
 			label.SetBinding(Label.TextProperty, new Binding ("Text"));
 			content.Children.Add (label);
 			
@@ -96,7 +79,7 @@ namespace qrcode
 			Grid.SetRow (indicator, 1);
 			// The indicator's look comes only from this converter, so a null converter leaves the
 			// bar with no style for its state.
-			indicator.SetBinding(VisualElement.StyleProperty, new Binding ("IsSelected", BindingMode.OneWay, (IValueConverter)FindTemplateResource ("TabItemIndicatorStateStyleConverter")));
+			indicator.SetBinding(VisualElement.StyleProperty, new Binding ("IsSelected", BindingMode.OneWay, (IValueConverter)FindResource ("TabItemIndicatorStateStyleConverter")));
 			indicator.Margin = new Thickness (0);
 			root.Children.Add (indicator);
 
